@@ -592,8 +592,8 @@ public class GamePlay : MonoBehaviour {
 
 		yield return new WaitForSeconds( 5);
 		if(postionNumber<_EnemyPosition.transform.childCount) {
-			parkingArea[1].transform.position=_EnemyPosition.transform.GetChild (postionNumber).transform.position;
-			parkingArea[1].transform.rotation =_EnemyPosition.transform.GetChild (postionNumber).transform.rotation;
+			parkingArea[0].transform.position=_EnemyPosition.transform.GetChild (postionNumber).transform.position;
+			parkingArea[0].transform.rotation =_EnemyPosition.transform.GetChild (postionNumber).transform.rotation;
 			postionNumber++;
 			StartCoroutine(checkPostion());
 		}

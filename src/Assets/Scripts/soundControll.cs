@@ -1,0 +1,17 @@
+using UnityEngine;
+
+public class soundControll : MonoBehaviour {
+
+	private AudioSource sound;
+
+	public void sound_()
+	{
+		sound = gameObject.transform.GetComponent<AudioSource>();
+		sound.mute = false;
+	}
+
+	public void muteSound()
+	{
+		sound.mute = !sound.mute;
+	}
+}
