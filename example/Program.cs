@@ -87,7 +87,7 @@ public static class Program {
 		string shown = "[panels " + string.Join (" ", Enumerable.Range (0, game.UI.Length).Where (i => game.UI [i].activeSelf));
 		if (game.UI [6].activeSelf) shown += " | " + game.UI [6].transform.GetChild (0).GetComponent<Text> ().text + " " + game.UI [6].GetComponent<Image> ().overrideSprite?.name;
 		if (game.UI [10].activeSelf) shown += " | tutorial " + (game.tut [0].activeSelf ? 0 : 1);
-		if (game.UI [3].activeSelf) shown += " | house ad " + RandomAd.AdNumber;
+		if (game.UI [3].activeSelf && RandomAd.AdLoaded) shown += " | house ad " + RandomAd.AdNumber;
 		foreach (string name in new [] { "Distance_mesh", "parking_txt", "coin_txt", "P_txt", "Timer", "score_txt" }) shown += " | " + name + " " + GameObject.Find (name).GetComponent<Text> ().text;
 		shown += " | life bar " + game.healthSlider.GetComponent<Slider> ().value;
 		if (game.PlayerVehicle) shown += " | car " + game.PlayerVehicle.transform.position + " | arrow " + Math.Round (game.arrow.transform.eulerAngles.y);

@@ -285,13 +285,11 @@ namespace UnityEngine {
 		internal static List<(MonoBehaviour owner, IEnumerator routine, float at)> routines = new List<(MonoBehaviour, IEnumerator, float)> ();
 		internal static List<(float at, Object target)> later = new List<(float, Object)> ();
 
-		internal static IEnumerable<GameObject> Active () {
-			Stack<GameObject> open = new Stack<GameObject> (roots.Where (g => g.activeSelf).Reverse ());
-			while (open.Count > 0) {
-				GameObject g = open.Pop ();
-				yield return g;
-				foreach (Transform child in Enumerable.Reverse (g.transform.children)) if (child.gameObject.activeSelf) open.Push (child.gameObject);
-			}
+		// The scene's active objects, parents before their children.
+		internal static IEnumerable<GameObject> Active () { return roots.ToList ().SelectMany (Active); }
+
+		static IEnumerable<GameObject> Active (GameObject g) {
+			return g.activeSelf ? g.transform.children.ToList ().SelectMany (c => Active (c.gameObject)).Prepend (g) : new GameObject [0];
 		}
 
 		public static void Press (KeyCode key) { Input.down.Add (key); }
