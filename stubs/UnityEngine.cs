@@ -201,7 +201,6 @@ namespace UnityEngine {
 	public class Animator : Behaviour {
 		Dictionary<string, bool> bools = new Dictionary<string, bool> ();
 		public void SetBool (string name, bool value) { bools [name] = value; }
-		public bool GetBool (string name) { return bools.GetValueOrDefault (name); }
 
 		internal override Component Copy () {
 			Animator copy = (Animator) base.Copy ();

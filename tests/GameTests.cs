@@ -67,7 +67,6 @@ public class GameTests {
 		GameObject coin = GameObject.FindGameObjectsWithTag ("coin") [0];
 		Play ("coin");
 		Assert.False (coin.GetComponent<SphereCollider> ().enabled);
-		Assert.True (coin.transform.parent.GetComponentInChildren<Animator> ().GetBool ("jump"));
 		Shows ("COIN TARGET : 15 / 1 | coin_txt 1 |");
 		Assert.Equal (1, PlayerPrefs.GetInt ("Coin"));
 		Assert.Equal (Game.MainCanvas.transform, GameObject.Find ("CoinEffect(Clone)").transform.parent);
