@@ -91,7 +91,8 @@ public static class Program {
 		foreach (string name in new [] { "Distance_mesh", "parking_txt", "coin_txt", "P_txt", "Timer", "score_txt" }) shown += " | " + name + " " + GameObject.Find (name).GetComponent<Text> ().text;
 		shown += " | life bar " + game.healthSlider.GetComponent<Slider> ().value;
 		if (game.PlayerVehicle) shown += " | car " + game.PlayerVehicle.transform.position + " | arrow " + Math.Round (game.arrow.transform.eulerAngles.y);
-		if (GameObject.Find ("Parking(Clone)")) shown += " | spot " + GameObject.Find ("Parking(Clone)").transform.position;
+		GameObject spot = GameObject.Find ("Parking(Clone)");
+		if (spot) shown += " | spot " + spot.transform.position;
 		if (Time.timeScale == 0) shown += " | frozen";
 		if (game.GetComponent<AudioSource> ().mute) shown += " | muted";
 		return shown + "]";

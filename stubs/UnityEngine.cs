@@ -198,15 +198,9 @@ namespace UnityEngine {
 		public GameObject gameObject;
 	}
 
+	// Nothing is animated here: nothing reads what SetBool sets.
 	public class Animator : Behaviour {
-		Dictionary<string, bool> bools = new Dictionary<string, bool> ();
-		public void SetBool (string name, bool value) { bools [name] = value; }
-
-		internal override Component Copy () {
-			Animator copy = (Animator) base.Copy ();
-			copy.bools = new Dictionary<string, bool> (bools);
-			return copy;
-		}
+		public void SetBool (string name, bool value) { }
 	}
 
 	public class AudioSource : Behaviour {
@@ -304,14 +298,17 @@ namespace UnityEngine {
 			foreach (MonoBehaviour b in behaviours) if (b) Call (b, "Update");
 			foreach (var r in routines.ToList ()) {
 				if (!r.owner) routines.Remove (r);
-				else if (Time.time + 0.0001f >= r.at && routines.Remove (r)) Resume (r.owner, r.routine);
+				else if (Due (r.at) && routines.Remove (r)) Resume (r.owner, r.routine);
 			}
-			foreach (var d in later.Where (d => Time.time + 0.0001f >= d.at).ToList ()) {
+			foreach (var d in later.Where (d => Due (d.at)).ToList ()) {
 				later.Remove (d);
 				if (d.target) d.target.Remove ();
 			}
 			Input.down.Clear ();
 		}
+
+		// Due at a time, within a float sum's error of the fixed steps.
+		static bool Due (float at) { return Time.time + 0.0001f >= at; }
 
 		internal static void Resume (MonoBehaviour owner, IEnumerator routine) {
 			if (routine.MoveNext ()) routines.Add ((owner, routine, Time.time + ((routine.Current as WaitForSeconds)?.seconds ?? 0)));
