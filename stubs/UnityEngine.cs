@@ -53,7 +53,6 @@ namespace UnityEngine {
 			foreach (Type t in types) AddComponent (t);
 		}
 
-		public GameObject gameObject { get { return this; } }
 		public bool activeSelf { get { return active; } }
 		public void SetActive (bool value) { active = value; }
 
@@ -102,7 +101,6 @@ namespace UnityEngine {
 		public GameObject gameObject;
 		public Transform transform { get { return gameObject.transform; } }
 
-		public Component GetComponent (Type type) { return gameObject.GetComponent (type); }
 		public T GetComponent<T> () { return gameObject.GetComponent<T> (); }
 
 		public T GetComponentInChildren<T> () {
@@ -167,6 +165,7 @@ namespace UnityEngine {
 	}
 
 	public struct Vector3 {
+		public static readonly Vector3 zero = new Vector3 (0, 0, 0);
 		public float x, y, z;
 		public Vector3 (float x, float y, float z) { this.x = x; this.y = y; this.z = z; }
 		public float magnitude { get { return (float) Math.Sqrt (x * x + y * y + z * z); } }
@@ -227,6 +226,10 @@ namespace UnityEngine {
 
 	public static class Screen {
 		public static int sleepTimeout;
+	}
+
+	public static class SleepTimeout {
+		public const int NeverSleep = -1;
 	}
 
 	public static class Input {

@@ -90,13 +90,13 @@ public class GamePlay : MonoBehaviour {
 
 	void Start () {
 
-		Ad=(AD)(GetComponent(typeof(AD)));
+		Ad=GetComponent<AD>();
 		GameStart = false;
 		
 		Time.timeScale = 1;
 		sceneLoaded = false;
 		StartCoroutine (Initializ ());
-		Screen.sleepTimeout =-1;
+		Screen.sleepTimeout =SleepTimeout.NeverSleep;
 		soundhandler = gameObject.transform.GetComponent<soundControll>();
 		soundhandler.sound_();
 	}
@@ -154,9 +154,9 @@ public class GamePlay : MonoBehaviour {
 		totalParking = parkingArea.Length-1;
 		ParkingAreaLeft = totalParking;
 
-		UI [6].gameObject.GetComponent<Image> ().overrideSprite = StartSprite [0];
+		UI [6].GetComponent<Image> ().overrideSprite = StartSprite [0];
 		yield return new WaitForSeconds (1.0f);
-		UI [6].gameObject.GetComponent<Image> ().overrideSprite = StartSprite [1];
+		UI [6].GetComponent<Image> ().overrideSprite = StartSprite [1];
 		parkingArea[0].SetActive(true);
 		yield return new WaitForSeconds (1.0f);
 		GameStart = true;
@@ -239,7 +239,7 @@ public class GamePlay : MonoBehaviour {
 			PlayerVehicle.transform.eulerAngles =new Vector3(newRotaion.x,newRotaion.y,0);
 			PlayerVehicle.transform.position = newPostion;
 		}
-		PlayerVehicle.GetComponent<Rigidbody>().velocity = new Vector3 (0,0,0);
+		PlayerVehicle.GetComponent<Rigidbody>().velocity = Vector3.zero;
 	}
 	public void loadCar()
 	{
@@ -257,7 +257,7 @@ public class GamePlay : MonoBehaviour {
 
 		Instantiate (levelProps[trollyData.propsPosition[currentlevel-1][0]], levelPropsPostion.transform.position, levelPropsPostion.transform.rotation);
 	
-		PlayerVehicle =  Instantiate (Players [CarNumber - 1], transform.position, transform.rotation) as GameObject;
+		PlayerVehicle =  Instantiate (Players [CarNumber - 1], transform.position, transform.rotation);
 		transform.parent = PlayerVehicle.transform;
 		PlayerPrefs.SetString ("carName", PlayerVehicle.name);
 		GameStart = true;
@@ -275,7 +275,7 @@ public class GamePlay : MonoBehaviour {
 				PlayerVehicle.transform.position = _EnemyPosition.transform.GetChild (trollyData.levelPath[currentlevel-1] [x]).transform.position;
 
 			} else {
-				GameObject enemy= Instantiate (Enemy_ [0], _EnemyPosition.transform.GetChild (trollyData.levelPath[currentlevel-1] [x]).transform.position, _EnemyPosition.transform.GetChild (trollyData.levelPath[currentlevel-1] [x]).transform.rotation) as GameObject;
+				GameObject enemy= Instantiate (Enemy_ [0], _EnemyPosition.transform.GetChild (trollyData.levelPath[currentlevel-1] [x]).transform.position, _EnemyPosition.transform.GetChild (trollyData.levelPath[currentlevel-1] [x]).transform.rotation);
 				enemy.transform.parent=EnemyContainer.transform;
 				enemy.SetActive (false);
 				parkingArea[parkingAreaAdded]=enemy;
@@ -315,8 +315,7 @@ public class GamePlay : MonoBehaviour {
 	public void loadGameAssets()
 	{
 		timer.currentLevel = currentlevel;
-		float totalTime =trollyData.levelTimer[CarNumber-1][currentlevel-1]+10;
-		timer.timeLeft =(int)totalTime;
+		timer.timeLeft =trollyData.levelTimer[CarNumber-1][currentlevel-1]+10;
 		life = 100;
 
 		fps = GameObject.Find ("FPS").GetComponent<Text>();

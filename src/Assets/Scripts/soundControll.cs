@@ -6,7 +6,7 @@ public class soundControll : MonoBehaviour {
 
 	public void sound_()
 	{
-		sound = gameObject.transform.GetComponent<AudioSource>();
+		sound = GetComponent<AudioSource>();
 		sound.mute = false;
 	}
 
