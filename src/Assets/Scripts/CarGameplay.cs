@@ -10,7 +10,7 @@ public class CarGameplay : MonoBehaviour {
 
 		gamestart = false;
 		player_State = (GamePlay) FindObjectOfType (typeof(GamePlay));
-		StartCoroutine (Enemy ());
+		StartCoroutine (WaitForStart ());
 
 	}
 
@@ -42,7 +42,7 @@ public class CarGameplay : MonoBehaviour {
 		}
 
 	}
-	public IEnumerator Enemy()
+	public IEnumerator WaitForStart()
 	{
 		yield return new WaitForSeconds(1.0f);
 		gamestart = true;

@@ -70,7 +70,7 @@ public class GamePlay : MonoBehaviour {
 	[HideInInspector]
 	public GameObject lastPostionObject;
 
-	private bool newValue;
+	private bool isNewValue;
 	private bool playerPlaced;
 
 	private soundControll soundhandler;
@@ -140,12 +140,12 @@ public class GamePlay : MonoBehaviour {
 		arrowDistance(0);
 		UI[6].transform.GetChild(0).GetComponent<Text>().text ="COLLECT "+trollyData.levelCoinTarget[CarNumber-1][currentlevel-1]+" COIN FOR COMLPLETE TASK";
 		yield return new WaitForSeconds(0.5f);
-		MonoBehaviour carControll = PlayerVehicle.GetComponent("CarController") as MonoBehaviour;
-		MonoBehaviour player_controller = PlayerVehicle.GetComponent("CarAudio") as MonoBehaviour;
-		MonoBehaviour	player_controller1 = PlayerVehicle.GetComponent("CarUserControl") as MonoBehaviour;
-		carControll.enabled = true;
-		player_controller.enabled = true;
-		player_controller1.enabled =true;
+		MonoBehaviour carController = PlayerVehicle.GetComponent("CarController") as MonoBehaviour;
+		MonoBehaviour carAudio = PlayerVehicle.GetComponent("CarAudio") as MonoBehaviour;
+		MonoBehaviour carUserControl = PlayerVehicle.GetComponent("CarUserControl") as MonoBehaviour;
+		carController.enabled = true;
+		carAudio.enabled = true;
+		carUserControl.enabled =true;
 
 		gameObject.transform.GetComponent<AudioSource>().volume = PlayerPrefs.GetFloat("VolumeLevel");
 		gameObject.transform.GetComponent<AudioSource>().enabled = true;
@@ -288,26 +288,26 @@ public class GamePlay : MonoBehaviour {
 
 	}
 
-	private void _RandomNumber()
+	private void pickRandomNumber()
 	{
 		randomNumber = Random.Range (0, _EnemyPosition.transform.childCount);
 		oldValue = new int[newvalue.Length];
-		newValue = true;
+		isNewValue = true;
 		for (int i = 0; i < newvalue.Length; i++) {
 			oldValue [i] = newvalue[i];
 			if (randomNumber == newvalue[i] || randomNumber > playerPostion[currentlevel-1]) {
-				newValue = false;
+				isNewValue = false;
 	
 			}
 
 		}
 
-		if (newValue) {
+		if (isNewValue) {
 			newvalue[nextValue]=randomNumber;
 			nextValue++;
 
 		} else {
-			_RandomNumber();
+			pickRandomNumber();
 
 		}
 
@@ -371,11 +371,11 @@ public class GamePlay : MonoBehaviour {
 		parkingArea[totalParked].SetActive(true);
         ParkingTrigger.parked = false;
 	}
-	public IEnumerator collisioneffect(float _life) {
+	public IEnumerator collisioneffect(float damage) {
 		
 		if(life>0)
 		{
-			life = life- (int)_life;
+			life = life- (int)damage;
 
 		}
 
